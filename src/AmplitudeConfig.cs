@@ -1,0 +1,12 @@
+/// <summary>
+/// Amplitude keys, kept separate for production and sandbox.
+/// </summary>
+public class AmplitudeConfig {
+	public AmplitudeConfig(string key, string sandboxKey) {
+		Key = key;
+		SandboxKey = sandboxKey;
+	}
+	
+	public string Key { get; private set; }
+	public string SandboxKey { get; private set; }
+}
