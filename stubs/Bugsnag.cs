@@ -1,0 +1,8 @@
+// Stand-in for the Bugsnag Unity notifier's severity levels.
+namespace Bugsnag {
+	public enum LogSeverity {
+		Info,
+		Warning,
+		Error
+	}
+}
