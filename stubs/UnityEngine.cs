@@ -38,6 +38,7 @@ namespace UnityEngine {
 	public class GameObject : Object {
 		private readonly List<Component> components = new List<Component>();
 		private readonly List<GameObject> children = new List<GameObject>();
+		private readonly GameObject parent;
 
 		/// <summary>
 		/// The host links a child to its parent as the scene is built.
@@ -49,7 +50,6 @@ namespace UnityEngine {
 			}
 		}
 
-		public GameObject parent { get; private set; }
 		public bool activeSelf { get; private set; } = true;
 		public bool activeInHierarchy { get { return activeSelf && (parent == null || parent.activeInHierarchy); } }
 		public GameObject gameObject { get { return this; } }
