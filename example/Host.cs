@@ -8,7 +8,7 @@ using System.Reflection;
 using UnityEngine;
 
 public static class Host {
-	public static readonly List<MonoBehaviour> Components = new List<MonoBehaviour>();
+	private static readonly List<MonoBehaviour> Components = new List<MonoBehaviour>();
 	public static UILogic UI;
 	public static SlotMachine Machine;
 	public static TestHelpPanel HelpPanel;
@@ -86,7 +86,7 @@ public static class Host {
 	/// <summary>
 	/// Calls the named message on every component that has it, as the engine does.
 	/// </summary>
-	public static void Send(string message) {
+	private static void Send(string message) {
 		foreach (MonoBehaviour component in Components.ToList()) {
 			Call(component, message);
 		}
