@@ -12,8 +12,13 @@ public class FBParseSyncPersistence : ParsePersistence
 		// Nothing happens, and onComplete is not called, without both users.
 		if (user == null || FacebookUser == null) return;
 
-		// Experience never goes down on the server; a lower local value is dropped silently.
-		if (user.Exp < FacebookUser.Exp) return;
+		// Experience never goes down on the server; a lower local value is not pushed, and the save completes.
+		if (user.Exp < FacebookUser.Exp) {
+			if(onComplete != null) {
+				onComplete();
+			}
+			return;
+		}
 
 		FacebookUser.Exp = user.Exp;
 

@@ -127,7 +127,9 @@ public class CloudTests : SceneTest {
 		ParsePersistence parse = new ParsePersistence();
 		LoadFrom(parse);
 		FBParseSyncPersistence sync = FBParseSyncPersistence.FromParsePersistence(parse, new User { Exp = 13000 });
-		sync.SaveUser(new User { Exp = 100 }, null);
+		bool skipped = false;
+		sync.SaveUser(new User { Exp = 100 }, () => skipped = true);
+		Assert.True(skipped);
 		Assert.Null(LoadFrom(new ParsePersistence()));
 		bool pushed = false;
 		sync.SaveUser(new User { Exp = 30000 }, () => pushed = true);
