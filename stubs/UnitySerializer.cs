@@ -19,6 +19,8 @@ namespace Serialization {
 
 		public static void SerializeToFile(object obj, string file) {
 			File.WriteAllText(PathOf(file), JSONSerialize(obj));
+			// The file system stamps writes in coarse ticks; the clock keeps quick saves in order.
+			File.SetLastWriteTimeUtc(PathOf(file), DateTime.UtcNow);
 		}
 
 		public static T DeserializeFromFile<T>(string file) {

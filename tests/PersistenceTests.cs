@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Engine;
 using Serialization;
 using Xunit;
@@ -19,7 +18,6 @@ public class LocalFilePersistenceTests : SceneTest {
 	public void SavesRotateAndTheNewestReadableFileLoads() {
 		User user = new User();
 		for (int credits = 1; credits <= 4; credits++) {
-			Thread.Sleep(20);
 			user.Credits = credits;
 			persistence.SaveUser(user, null);
 		}
