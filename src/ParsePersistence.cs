@@ -63,12 +63,9 @@ public class ParsePersistence : IPersistence {
 			} else if (u.IsCanceled) {
 				Debug.Log ("Parse Login Aysnc task was cancelled");
 			} else {
-
-				var result = u;
-			
 				UserManager.Instance.AddPostInitAction(() => {
 					// ParseUser is set on every successful login, even when no saved JSON exists.
-					ParseUser = result.Result;
+					ParseUser = u.Result;
 
 					if(!ParseUser.ContainsKey(JsonKey)) {
 						// A logged-in account with no saved data yields null.
