@@ -26,7 +26,7 @@ public class FBParseSyncPersistence : ParsePersistence
 		if(string.IsNullOrEmpty(json)) {
 			throw new System.Exception("Failed to serialize user into JSON");
 		}
-		ParseUser["json"] = json;
+		ParseUser[JsonKey] = json;
 
 		// onComplete runs on the task continuation, whatever the save outcome.
 		ParseUser.SaveAsync().ContinueWith((t) => {

@@ -11,7 +11,7 @@ using UnityEngine;
 public class ParsePersistence : IPersistence {
 	public ParseUser ParseUser { get; protected set; }
 	
-	private static string JsonKey = "json";
+	protected static string JsonKey = "json";
 	
 	/// <summary>
 	/// Needs a prior LoadUser to set ParseUser; otherwise it only logs and completes.
