@@ -73,7 +73,6 @@ public class OutOfCreditsDialogV2 : DialogView {
 	}
 
 	private void SlotButton1_Click() {
-		string productID = Package1.ProductName;
 		UILogic ui = UnityEngine.Object.FindObjectOfType(typeof(UILogic)) as UILogic;
 		// Init, then Open, then Purchase, so the store flow starts on a freshly built purchase
 		// dialog.
@@ -84,7 +83,6 @@ public class OutOfCreditsDialogV2 : DialogView {
 	}
 
 	private void SlotButton2_Click() {
-		string productID = Package2.ProductName;
 		UILogic ui = UnityEngine.Object.FindObjectOfType(typeof(UILogic)) as UILogic;
 		ui.PurchaseDialog.Init(); 
 		ui.PurchaseDialog.Open("ooCreditsDialog", false);
