@@ -33,8 +33,8 @@ public class OutOfCreditsDialogV2 : DialogView {
 			XButton.OnClick += XButton_Click;
 		}
     	
-    	Slot1Button.OnClick += SlotButton1_Click;
-		Slot2Button.OnClick += SlotButton2_Click;
+    	Slot1Button.OnClick += Slot1Button_Click;
+		Slot2Button.OnClick += Slot2Button_Click;
 		SeeMoreButton.OnClick += SeeMoreButton_Click;
 		
 
@@ -72,7 +72,7 @@ public class OutOfCreditsDialogV2 : DialogView {
 		CloseDialog();
 	}
 
-	private void SlotButton1_Click() {
+	private void Slot1Button_Click() {
 		UILogic ui = UnityEngine.Object.FindObjectOfType(typeof(UILogic)) as UILogic;
 		// Init, then Open, then Purchase, so the store flow starts on a freshly built purchase
 		// dialog.
@@ -82,7 +82,7 @@ public class OutOfCreditsDialogV2 : DialogView {
 		CloseDialog();
 	}
 
-	private void SlotButton2_Click() {
+	private void Slot2Button_Click() {
 		UILogic ui = UnityEngine.Object.FindObjectOfType(typeof(UILogic)) as UILogic;
 		ui.PurchaseDialog.Init(); 
 		ui.PurchaseDialog.Open("ooCreditsDialog", false);
