@@ -9,7 +9,7 @@ using Serialization;
 /// </summary>
 public class LocalFilePersistence : IPersistence {
 	/// <summary>
-	/// Three files to match the SaveCycle modulo 3; changing the count needs both changed together.
+	/// One file per SaveCycle value.
 	/// </summary>
 	public static List<string> DATA_FILES = new List<string> {
 		"User4.dat",
@@ -38,7 +38,7 @@ public class LocalFilePersistence : IPersistence {
 		try {
 			saveCount++;
 			//Cycle the save slot
-			user.SaveCycle = (user.SaveCycle + 1) % 3;
+			user.SaveCycle = (user.SaveCycle + 1) % DATA_FILES.Count;
 			UnitySerializer.SerializeToFile(user, GetSaveFile(user));
 			//Backup User Data Every 100 Spins
 			if (saveCount > 100) {
