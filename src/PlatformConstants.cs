@@ -10,7 +10,7 @@ public class PlatformConstants {
 	private static List<object> PlatformConfigs = new List<object>();
 
 	/// <summary>
-	/// All persistence methods that can be used to product primary/backup
+	/// All persistence methods that can be used to produce primary/backup
 	/// saves of user data.
 	/// </summary>
 	public static IPersistence[] Persistence = new IPersistence[] {
